@@ -165,9 +165,10 @@ public class b4p {
 			tdRunning = System.Threading.Thread.CurrentThread; 
 			b4pdir = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase); 
 			cPPC="true"; 
-			// CodeBase comes back as a "file:\" URI path, so the six-character prefix is stripped
-			// to leave a plain directory. The settings file is combined with this directory.
-			if (b4pdir.StartsWith("file:\\")) { b4pdir = b4pdir.Remove(0,6); 
+			// CodeBase comes back as a URI path, "file:\" on Windows and "file:/" under Mono, so
+			// the "file:" prefix is stripped, with the backslash on Windows, to leave a plain
+			// directory. The settings file is combined with this directory.
+			if (b4pdir.StartsWith("file:")) { b4pdir = b4pdir.Remove(0, b4pdir.StartsWith("file:\\") ? 6 : 5); 
 				// cPPC stays "true" unless the path had the prefix and the OS is not Windows CE.
 				// It must stay "true" or "false" because bool.Parse reads it below.
 				if (System.Environment.OSVersion.Platform!=System.PlatformID.WinCE) { cPPC="false"; }} 
