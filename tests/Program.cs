@@ -6,25 +6,32 @@ using Dbasic;
 [assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
 
 static class Program {
-	public static string Settings = Path.Combine(Path.GetDirectoryName(typeof(b4p).Assembly.Location), "settings.ini");
+	public static string Settings = Path.Combine(Path.GetDirectoryName(new Uri(typeof(b4p).Assembly.CodeBase).LocalPath), "settings.ini");
 
 	/// <summary>
 	/// Starts the program and runs each step on a tick until it returns true; after the last step
-	/// the main form is closed. Fails when a step throws or is not done in 20 seconds.
+	/// the main form is closed, and Run returns true. When a step throws or is not done in 20
+	/// seconds, every box is closed, then the main form, and Run fails.
 	/// </summary>
-	public static void Run(params Func<b4p, bool>[] steps) {
+	public static bool Run(params Func<b4p, bool>[] steps) {
 		int next = 0; Exception failure = null; DateTime end = DateTime.Now.AddSeconds(20);
 		var timer = new System.Windows.Forms.Timer { Interval = 100 };
 		timer.Tick += delegate {
 			b4p p = (b4p)Thread.GetData(Thread.GetNamedDataSlot("b4p"));
-			if (p == null || failure != null) return;
+			if (p == null) return;
+			if (failure == null && DateTime.Now > end) failure = new TimeoutException("step " + next + " not done");
+			if (failure != null) {
+				Form[] boxes = Application.OpenForms.Cast<Form>().Where(f => f != p.mainForm).ToArray();
+				foreach (Form box in boxes) box.Close();
+				if (boxes.Length == 0 && p.mainForm != null && next <= steps.Length) { next = steps.Length + 1; Post(b => b.mainForm.Close())(p); }
+				return;
+			}
+			if (next > steps.Length) return;
 			try {
-				if (DateTime.Now > end) throw new TimeoutException("step " + next + " not done");
-				if (next == steps.Length) { next++; p.mainForm.Close(); return; }
-				if (next > steps.Length) return;
+				if (next == steps.Length) { next++; Post(b => b.mainForm.Close())(p); return; }
 				int step = next++;
 				if (!steps[step](p)) next = step;
-			} catch (Exception e) { failure = e; Application.Exit(); }
+			} catch (Exception e) { failure = e; }
 		};
 		timer.Start();
 		new b4p(new string[0]);
@@ -32,6 +39,7 @@ static class Program {
 		Thread.SetData(Thread.GetNamedDataSlot("b4p"), null);
 		if (failure != null) throw new Exception("step failed", failure);
 		Xunit.Assert.True(next >= steps.Length, "the program ended at step " + next);
+		return next > steps.Length;
 	}
 
 	/// <summary>
@@ -47,6 +55,18 @@ static class Program {
 	}
 
 	public static Func<b4p, bool> Do(Action<b4p> action) { return p => { action(p); return true; }; }
+
+	/// <summary>
+	/// A step whose action is posted to the message loop, so that a box it opens runs outside the
+	/// tick, whose timer does not fire again until the tick ends.
+	/// </summary>
+	public static Func<b4p, bool> Post(Action<b4p> action) {
+		return p => { p.mainForm.BeginInvoke((MethodInvoker)delegate { action(p); }); return true; };
+	}
+
+	public static Func<b4p, bool> Click(string control) { return Post(p => ((Button)Get(p, control)).PerformClick()); }
+
+	public static MenuItem Item(Menu menu, string text) { return menu.MenuItems.Cast<MenuItem>().First(i => i.Text == text); }
 
 	public static Control Get(b4p p, string name) { return (Control)p.htControls[name]; }
 }
