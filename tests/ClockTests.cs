@@ -80,6 +80,8 @@ public class ClockTests {
 			Click("__main_ibbattery"), Answer("Reset?", "OK"), Do(p => { AssertSettings(p, -16743936, 10, 20); Assert.False(File.Exists(Settings)); }));
 	}
 
+	static Func<b4p, bool> ContextMenu(string item) { return Post(p => Item(p.mainForm.ContextMenu, item).PerformClick()); }
+
 	[Fact]
 	public void ContextMenuChangesFontsDonatesAndExits() {
 		string bin = Path.Combine(Path.GetTempPath(), "clock-bin"), opened = Path.Combine(bin, "opened");
@@ -89,10 +91,10 @@ public class ClockTests {
 		System.Diagnostics.Process.Start("chmod", "+x " + Path.Combine(bin, "xdg-open")).WaitForExit();
 		Environment.SetEnvironmentVariable("PATH", bin + ":" + Environment.GetEnvironmentVariable("PATH"));
 		Assert.False(Run(Answer("Controls:", "OK"),
-			Post(p => Item(p.mainForm.ContextMenu, "Font+").PerformClick()), Do(p => AssertSettings(p, -1, 11, 23)),
-			Post(p => Item(p.mainForm.ContextMenu, "Font-").PerformClick()), Post(p => Item(p.mainForm.ContextMenu, "Font-").PerformClick()), Do(p => AssertSettings(p, -1, 9, 17)),
-			Post(p => Item(p.mainForm.ContextMenu, "Donate").PerformClick()), Answer("Donate:", "OK"),
-			Post(p => Item(p.mainForm.ContextMenu, "Exit").PerformClick())));
+			ContextMenu("Font+"), Do(p => AssertSettings(p, -1, 11, 23)),
+			ContextMenu("Font-"), ContextMenu("Font-"), Do(p => AssertSettings(p, -1, 9, 17)),
+			ContextMenu("Donate"), Answer("Donate:", "OK"),
+			ContextMenu("Exit")));
 		Assert.Equal(new[] { "-1", "9", "17" }, File.ReadAllLines(Settings));
 		for (int i = 0; i < 50 && !File.Exists(opened); i++) Thread.Sleep(100);
 		Assert.StartsWith("http://donate.", File.ReadAllText(opened));
