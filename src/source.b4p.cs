@@ -222,23 +222,21 @@ public class b4p {
 				err_main_app_start=0; 
 				if (htStreams.Contains("_main_ms5")) { ((IStream)htStreams["_main_ms5"]).Close(); htStreams.Remove("_main_ms5"); GC.Collect(); } 
 				Application.DoEvents(); 
-				MessageBox.Show("''" + var__main_mainsetupfile + "'' wrong file format, file deleted, set the settings again.", "Ошибка:", MessageBoxButtons.OK, MessageBoxIcon.None, MessageBoxDefaultButton.Button1).ToString(cul);  
+				MessageBox.Show("''" + var__main_mainsetupfile + "'' wrong file format, file deleted, set the settings again.", "Ошибка:", MessageBoxButtons.OK, MessageBoxIcon.None, MessageBoxDefaultButton.Button1);  
 				System.IO.File.Delete(System.IO.Path.Combine(b4pdir, var__main_mainsetupfile));  
 				return ""; 
 		
 			default: // Sub start
 				vSL=1; 
 		var__main_client_version_id = "1.4";  
-		// The Replace calls leave "HH:mm" as it is. They only matter if the pattern contains
-		// upper-case M, S or T.
-		timeFormat = "HH:mm".Replace("M", "m").Replace("S", "s").Replace("T", "t"); 
-		// Lower-casing and then turning m into M gives "dddd, dd MMMM", which is weekday, day and
-		// full month name. A lower-case "mm" would mean minutes in .NET format strings.
-		dateFormat = "dddd, dd mmmm".ToLower(cul).Replace("m", "M");  
+		timeFormat = "HH:mm"; 
+		// Weekday, day and full month name. A lower-case "mm" would mean minutes in .NET format
+		// strings.
+		dateFormat = "dddd, dd MMMM";  
 		__main_frmmain.Text = ("Just-a-Clock v." + var__main_client_version_id);  
 		// The clock timer is enabled here rather than in initialize, so no tick fires before the
 		// labels and hardware objects exist.
-		__main_systimer.Enabled = bool.Parse("true".ToLower(cul));  
+		__main_systimer.Enabled = true;  
 		// Each library object is registered under a name. Any earlier object with that name is
 		// first removed from htShemotAzamim, so the reverse lookup never keeps a stale instance.
 		if (htControls["__main_fl"]!=null) { CEnhancedObject.htShemotAzamim.Remove(htControls["__main_fl"]); }
@@ -248,7 +246,7 @@ public class b4p {
  		__main_fl.Resize+=new System.EventHandler(CEnhancedObject.MetapelEruim); 
 		__main_frmmain.show();  
 		// Full screen is set after the form is shown.
-		__main_fl.FullScreen(bool.Parse("true".ToLower(cul)));  
+		__main_fl.FullScreen(true);  
 		if (htControls["__main_hw"]!=null) { CEnhancedObject.htShemotAzamim.Remove(htControls["__main_hw"]); }
 		__main_hw = new System.Hardware(); 
 		htControls["__main_hw"]=__main_hw;
@@ -288,7 +286,7 @@ public class b4p {
 		// From here on, a failure sends control to case 2, which deletes the settings file.
 		vSL=2; 
 		// The settings file is read only if it exists.
-		if (!(System.IO.File.Exists(System.IO.Path.Combine(b4pdir, var__main_mainsetupfile)).ToString(cul).ToLower(cul) == "false")) {
+		if (System.IO.File.Exists(System.IO.Path.Combine(b4pdir, var__main_mainsetupfile))) {
 			// Files shorter than 5 bytes are skipped, so an empty or truncated file just leaves
 			// the defaults.
 			if (!(new System.IO.FileInfo(System.IO.Path.Combine(b4pdir, var__main_mainsetupfile)).Length < 5)) {
@@ -297,7 +295,7 @@ public class b4p {
 				// shared by both labels, then the date font size, then the time font size. The
 				// order must match __main_frmmain_close.
 				__main_ibdate.ForeColor = Color.FromArgb((int) (Double.Parse(((System.IO.StreamReader)htStreams["_main_ms5"]).ReadLine(), cul)));  
-				__main_ibtime.ForeColor = Color.FromArgb((int) (__main_ibdate.ForeColor.ToArgb()));  
+				__main_ibtime.ForeColor = Color.FromArgb(__main_ibdate.ForeColor.ToArgb());  
 				__main_ibdate.Font = new System.Drawing.Font(__main_ibdate.Font.Name, (float) (Double.Parse(((System.IO.StreamReader)htStreams["_main_ms5"]).ReadLine(), cul)), __main_ibdate.Font.Style);  
 				__main_ibtime.Font = new System.Drawing.Font(__main_ibtime.Font.Name, (float) (Double.Parse(((System.IO.StreamReader)htStreams["_main_ms5"]).ReadLine(), cul)), __main_ibtime.Font.Style);  
 				// The reader is closed and removed from htStreams so that a later save or delete
@@ -305,7 +303,7 @@ public class b4p {
 				if (htStreams.Contains("_main_ms5")) { ((IStream)htStreams["_main_ms5"]).Close(); htStreams.Remove("_main_ms5"); GC.Collect(); } 
 			}
 		} 
-		MessageBox.Show("Long tap over the time - for color setting; long tap over screen's bottom - for the menu: exit, font size", "Controls:", MessageBoxButtons.OK, MessageBoxIcon.None, MessageBoxDefaultButton.Button1).ToString(cul);  
+		MessageBox.Show("Long tap over the time - for color setting; long tap over screen's bottom - for the menu: exit, font size", "Controls:", MessageBoxButtons.OK, MessageBoxIcon.None, MessageBoxDefaultButton.Button1);  
 		// Labels are laid out once at start, after fonts have been loaded from the file.
 		__main_fl_resize();  
 			return ""; 
@@ -335,15 +333,15 @@ public class b4p {
 		// pass breaks out, because "0" is not "".
 		while (true) {  
 			if (cond0 == "Font+") {  
-				__main_ibdate.Font = new System.Drawing.Font(__main_ibdate.Font.Name, (float) (__main_ibdate.Font.Size + 1), __main_ibdate.Font.Style);  
+				__main_ibdate.Font = new System.Drawing.Font(__main_ibdate.Font.Name, __main_ibdate.Font.Size + 1, __main_ibdate.Font.Style);  
 				// The time font steps by 3 while the date font steps by 1, which keeps the time
 				// visibly larger. The layout is redone to fit the new sizes.
-				__main_ibtime.Font = new System.Drawing.Font(__main_ibtime.Font.Name, (float) (__main_ibtime.Font.Size + 3), __main_ibtime.Font.Style);  
+				__main_ibtime.Font = new System.Drawing.Font(__main_ibtime.Font.Name, __main_ibtime.Font.Size + 3, __main_ibtime.Font.Style);  
 				__main_fl_resize();  
 				v1 = true;  
 			} else if (cond0 == "Font-") {  
-				__main_ibdate.Font = new System.Drawing.Font(__main_ibdate.Font.Name, (float) (__main_ibdate.Font.Size - 1), __main_ibdate.Font.Style);  
-				__main_ibtime.Font = new System.Drawing.Font(__main_ibtime.Font.Name, (float) (__main_ibtime.Font.Size - 3), __main_ibtime.Font.Style);  
+				__main_ibdate.Font = new System.Drawing.Font(__main_ibdate.Font.Name, __main_ibdate.Font.Size - 1, __main_ibdate.Font.Style);  
+				__main_ibtime.Font = new System.Drawing.Font(__main_ibtime.Font.Name, __main_ibtime.Font.Size - 3, __main_ibtime.Font.Style);  
 				__main_fl_resize();  
 				v1 = true;  
 			} else if (cond0 == "Exit") {  
@@ -352,7 +350,7 @@ public class b4p {
 				if (mainForm!=null) { mainForm.Close(); }else{ CloseProgram(); }  
 				return "";  
 			} else if (cond0 == "Donate") {  
-				MessageBox.Show("Thanks", "Donate:", MessageBoxButtons.OK, MessageBoxIcon.None, MessageBoxDefaultButton.Button1).ToString(cul);  
+				MessageBox.Show("Thanks", "Donate:", MessageBoxButtons.OK, MessageBoxIcon.None, MessageBoxDefaultButton.Button1);  
 				Other.Shell("http://donate.smscoin.com/js/smsdonate/index_en.html?sid=YOUR_SID&language=english", "");  
 				v1 = true;  
 			} 
@@ -367,7 +365,7 @@ public class b4p {
 	} 
 	private string __main_btnstopmsg_click(){ 
 		try { 
-			__main_timmsg.Enabled = bool.Parse("false".ToLower(cul));  
+			__main_timmsg.Enabled = false;  
 			return ""; 
 		} catch (Exception e0) { 
 			ShowError(e0,"_main_btnstopmsg_click"); 
@@ -378,7 +376,7 @@ public class b4p {
 	/// </summary>
 	private string __main_btnmsg_click(){ 
 		try { 
-			__main_timmsg.Enabled = bool.Parse("false".ToLower(cul));  
+			__main_timmsg.Enabled = false;  
 			__main_frmmsg.close();  
 			// The timeout is kept as text, since every numeric value in this class is handled as a
 			// string.
@@ -394,7 +392,7 @@ public class b4p {
 			__main_lblmsg.Text = var__main_msgsubj;  
 			__main_txtmsg.Text = var__main_msgbody;  
 			var__main_msgtimeout = __main_nummsg.Value.ToString(cul);  
-			__main_timmsg.Enabled = bool.Parse("true".ToLower(cul));  
+			__main_timmsg.Enabled = true;  
 			return ""; 
 		} catch (Exception e0) { 
 			ShowError(e0,"_main_frmmsg_show"); 
@@ -409,7 +407,7 @@ public class b4p {
 			// LCompareEqual also treats "" as equal to "0", so an empty timeout closes the form as
 			// well.
 			if (LCompareEqual(var__main_msgtimeout, "0")) {  
-				__main_timmsg.Enabled = bool.Parse("false".ToLower(cul));  
+				__main_timmsg.Enabled = false;  
 				__main_frmmsg.close();  
 			}  
 			// An empty string counts as 0 here, giving -1.
@@ -441,7 +439,7 @@ public class b4p {
 				err_main_frmmain_close=0; 
 				// Write failure: the message is shown and the writer is closed so no handle stays
 				// in htStreams.
-				MessageBox.Show("''" + var__main_mainsetupfile + "''", "File saving error:", MessageBoxButtons.OK, MessageBoxIcon.None, MessageBoxDefaultButton.Button1).ToString(cul);  
+				MessageBox.Show("''" + var__main_mainsetupfile + "''", "File saving error:", MessageBoxButtons.OK, MessageBoxIcon.None, MessageBoxDefaultButton.Button1);  
 				if (htStreams.Contains("_main_ms1")) { ((IStream)htStreams["_main_ms1"]).Close(); htStreams.Remove("_main_ms1"); GC.Collect(); } 
 				return ""; 
 		
@@ -472,8 +470,8 @@ public class b4p {
 		
 			default: // Sub start
 				vSL=1; 
-		__main_ibtime.Text = (new System.DateTime((long) (System.DateTime.Now.Ticks))).ToString(timeFormat, cul);  
-		__main_ibdate.Text = (new System.DateTime((long) (System.DateTime.Now.Ticks))).ToString(dateFormat, cul);  
+		__main_ibtime.Text = System.DateTime.Now.ToString(timeFormat, cul);  
+		__main_ibdate.Text = System.DateTime.Now.ToString(dateFormat, cul);  
 		// tick starts at "9" in _globals, so the first tick reaches 10 and shows the battery at
 		// once. After that it shows the battery every 10 ticks, about every 10 s. It is reset to
 		// "0" to keep the counter small.
@@ -510,7 +508,7 @@ public class b4p {
 			// only moves them if the widths change.
 			__main_ibdate.Left = (int) (((((System.Windows.Forms.Screen.PrimaryScreen.Bounds.Width / fixX)) - (__main_ibdate.Width / fixX)) / 2) * fixX);  
 			__main_ibtime.Left = (int) (((((System.Windows.Forms.Screen.PrimaryScreen.Bounds.Width / fixX)) - (__main_ibtime.Width / fixX)) / 2) * fixX);  
-			__main_fl.TextAlignment((System.Windows.Forms.Control)CEnhancedObject.GetControlStringOrRef("main","ibDate"), (int) (__main_fl.alCenter));  
+			__main_fl.TextAlignment((System.Windows.Forms.Control)CEnhancedObject.GetControlStringOrRef("main","ibDate"), __main_fl.alCenter);  
 			return ""; 
 		} catch (Exception e0) { 
 			ShowError(e0,"_main_fl_resize"); 
@@ -542,7 +540,7 @@ public class b4p {
 		try { 
 			v1 = ((int)MessageBox.Show("Default settings ?", "Reset?", MessageBoxButtons.OKCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1)).ToString(cul);  
 			if ((LCompareEqual(v1, "1"))) {  
-				if (System.IO.File.Exists(System.IO.Path.Combine(b4pdir, var__main_mainsetupfile)).ToString(cul).ToLower(cul).ToLower(cul) == "true") {  
+				if (System.IO.File.Exists(System.IO.Path.Combine(b4pdir, var__main_mainsetupfile))) {  
 					// The settings file is deleted so the next start uses defaults. Closing the
 					// form writes it again with the values set below.
 					System.IO.File.Delete(System.IO.Path.Combine(b4pdir, var__main_mainsetupfile));  
@@ -551,7 +549,7 @@ public class b4p {
 				__main_ibdate.Font = new System.Drawing.Font(__main_ibdate.Font.Name, (float) (10), __main_ibdate.Font.Style);  
 				__main_ibtime.Font = new System.Drawing.Font(__main_ibtime.Font.Name, (float) (20), __main_ibtime.Font.Style);  
 				__main_ibdate.ForeColor = Color.FromArgb(-16743936);  
-				__main_ibtime.ForeColor = Color.FromArgb((int) (__main_ibdate.ForeColor.ToArgb()));  
+				__main_ibtime.ForeColor = Color.FromArgb(__main_ibdate.ForeColor.ToArgb());  
 				__main_fl_resize();  
 			}  
 			return ""; 
