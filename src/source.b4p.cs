@@ -327,35 +327,35 @@ public class b4p {
 				return ""; 
 			default: // Sub start
 				vSL=1; 
-		bool v1 = false;  
-		string cond0 = __main_cm.SelectedText;  
-		// The loop body runs once for a known item. For empty text, cond0 becomes "0" and a second
+		bool matched = false;  
+		string item = __main_cm.SelectedText;  
+		// The loop body runs once for a known item. For empty text, item becomes "0" and a second
 		// pass breaks out, because "0" is not "".
 		while (true) {  
-			if (cond0 == "Font+") {  
+			if (item == "Font+") {  
 				__main_ibdate.Font = new System.Drawing.Font(__main_ibdate.Font.Name, __main_ibdate.Font.Size + 1, __main_ibdate.Font.Style);  
 				// The time font steps by 3 while the date font steps by 1, which keeps the time
 				// visibly larger. The layout is redone to fit the new sizes.
 				__main_ibtime.Font = new System.Drawing.Font(__main_ibtime.Font.Name, __main_ibtime.Font.Size + 3, __main_ibtime.Font.Style);  
 				__main_fl_resize();  
-				v1 = true;  
-			} else if (cond0 == "Font-") {  
+				matched = true;  
+			} else if (item == "Font-") {  
 				__main_ibdate.Font = new System.Drawing.Font(__main_ibdate.Font.Name, __main_ibdate.Font.Size - 1, __main_ibdate.Font.Style);  
 				__main_ibtime.Font = new System.Drawing.Font(__main_ibtime.Font.Name, __main_ibtime.Font.Size - 3, __main_ibtime.Font.Style);  
 				__main_fl_resize();  
-				v1 = true;  
-			} else if (cond0 == "Exit") {  
+				matched = true;  
+			} else if (item == "Exit") {  
 				// Closing mainForm lets its close handling run. CloseProgram is used directly only
 				// when no main form is set.
 				if (mainForm!=null) { mainForm.Close(); }else{ CloseProgram(); }  
 				return "";  
-			} else if (cond0 == "Donate") {  
+			} else if (item == "Donate") {  
 				MessageBox.Show("Thanks", "Donate:", MessageBoxButtons.OK, MessageBoxIcon.None, MessageBoxDefaultButton.Button1);  
 				Other.Shell("http://donate.smscoin.com/js/smsdonate/index_en.html?sid=YOUR_SID&language=english", "");  
-				v1 = true;  
+				matched = true;  
 			} 
-			if (v1 || !(cond0 == "")) break;
-			cond0 = "0";
+			if (matched || !(item == "")) break;
+			item = "0";
 		}  
 		return ""; 
 		} 
@@ -536,10 +536,10 @@ public class b4p {
 	/// "1" means confirmed.
 	/// </summary>
 	private string __main_ibbattery_click(){ 
-		string v1="";
+		string answer="";
 		try { 
-			v1 = ((int)MessageBox.Show("Default settings ?", "Reset?", MessageBoxButtons.OKCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1)).ToString(cul);  
-			if ((LCompareEqual(v1, "1"))) {  
+			answer = ((int)MessageBox.Show("Default settings ?", "Reset?", MessageBoxButtons.OKCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1)).ToString(cul);  
+			if ((LCompareEqual(answer, "1"))) {  
 				if (System.IO.File.Exists(System.IO.Path.Combine(b4pdir, var__main_mainsetupfile))) {  
 					// The settings file is deleted so the next start uses defaults. Closing the
 					// form writes it again with the values set below.
